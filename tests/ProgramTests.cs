@@ -25,6 +25,8 @@ namespace Tests {
             File.WriteAllText(text, "texte");
             Assert.Equal(1, Run(text, projectPath));
             Assert.Equal(second, new CRManager().Projects[Path.GetFileName(projectPath)]);
+            Assert.Equal(0, Run(pathDll, projectPath + "/"));
+            Assert.EndsWith("2.dll", new CRManager().Projects[Path.GetFileName(projectPath)]);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace CustomResolutionsService {
                     var _client = new ManagerServiceClient();
                     var _error = string.Empty;
                     if (_client.IsInit) {
-                        if (!_client.RegUpdatePlugin(Path.GetFileName(_project_path), Path.Combine(_project_path, filename), out _error)) {
+                        if (!_client.RegUpdatePlugin(Path.GetFileName(Path.TrimEndingDirectorySeparator(_project_path)), Path.Combine(_project_path, filename), out _error)) {
                             MessageCenterClient.SendMessage(MessageType.Error, Resources.CRManagerTitle, _error);
                             System.Environment.Exit(1);
                             return;
@@ -53,7 +53,7 @@ namespace CustomResolutionsService {
                     }
                     else {
                         var vm = new CRManagerVM(null, false);
-                        var value = vm.ReplaceProject(Path.GetFileName(_project_path), Path.Combine(_project_path, filename), out _error);
+                        var value = vm.ReplaceProject(Path.GetFileName(Path.TrimEndingDirectorySeparator(_project_path)), Path.Combine(_project_path, filename), out _error);
                         vm.CRManager.SaveAll();
                         if (!value) {
                             MessageCenterClient.SendMessage(MessageType.Error, Resources.CRManagerTitle, _error);
